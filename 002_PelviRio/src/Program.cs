@@ -1,0 +1,42 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+namespace PelviRio
+{
+    static class Program
+    {
+        /// <summary>
+        /// Der Haupteinstiegspunkt für die Anwendung.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            bool createdNew;
+            // Takes initial ownership of a named system-wide mutex. createdNew is false when
+            // another process already holds that name, which is how a second copy is detected.
+            Mutex m = new Mutex(true, "bc25daa5-6bc8-K65O-a2H6-0ca31a5d1232", out createdNew);
+            if (createdNew)
+            {
+                try
+                {
+                    Application.EnableVisualStyles();
+                    Application.SetCompatibleTextRenderingDefault(false);
+                    MainForm gf = new MainForm();
+                    // A form that set its DialogResult to Cancel while being constructed is never
+                    // shown.
+                    if (gf.DialogResult != DialogResult.Cancel)
+                    {
+                        Application.Run(gf);
+                    }
+
+                }
+                finally { m.Close(); }
+            }
+            else
+            {
+                MessageBox.Show("Programm <NORTATEC-NetO> ist bereits gestartet.");
+            }
+
+        }
+    }
+}
