@@ -111,7 +111,7 @@ namespace PelviRio
                 // Appends in ASCII, so characters outside ASCII are written as '?'.
                 using (StreamWriter sw = new StreamWriter(ZFile, true, Encoding.ASCII))
                 {
-                    sw.WriteLine(rec);
+                    sw.Write(rec + "\r\n");
                 }
                 // Only the call that created the file records it, so each new file is listed once.
                 if (header)

@@ -350,11 +350,11 @@ using System.Text;
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
             {
                 if ((sender as Button).Name == OpenDir1.Name)
-                    TbDatenDir.Text = folderBrowserDialog1.SelectedPath + @"\";
+                    TbDatenDir.Text = folderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar;
                 else if ((sender as Button).Name == OpenDir2.Name)
-                    TbTempDir.Text = folderBrowserDialog1.SelectedPath + @"\";
+                    TbTempDir.Text = folderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar;
                 else
-                    TbHtmlDir.Text = folderBrowserDialog1.SelectedPath + @"\";
+                    TbHtmlDir.Text = folderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar;
             }
         }
 

@@ -211,9 +211,9 @@ namespace PelviRio
         {
             try
             {
-                // The pattern is "*." plus the shop type, e.g. type "NORTATEC" gives "*.NORTATEC"; only the
-                // window title shows it lowercased.
-                string nortatec_ext = "*." + CGlobal.akt_shop.Typ;
+                // The pattern is "*." plus the lower-case shop type, e.g. type "NORTATEC" gives
+                // "*.nortatec", the extension that the formatters write.
+                string nortatec_ext = "*." + CGlobal.akt_shop.Typ.ToLower();
 
                 Text = CGlobal.akt_shop.Typ + "-Dateien (" + nortatec_ext.ToLower() + ")";
 
