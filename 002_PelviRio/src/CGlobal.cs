@@ -758,6 +758,7 @@ namespace PelviRio
                 // be in recs.
                 using (StreamWriter sw = new StreamWriter(Filename))
                 {
+                    sw.NewLine = "\r\n"; // the reader above splits on CR LF
                     foreach (string s in recs)
                     {
                        if (s.StartsWith("COMPORT="))
@@ -806,6 +807,7 @@ namespace PelviRio
 
                 using (StreamWriter sw = new StreamWriter(Filename))
                 {
+                    sw.NewLine = "\r\n"; // the reader above splits on CR LF
                     foreach (string s in recs)
                     {
                         // Only the NORTATECHome= line is replaced. All other lines, including comments

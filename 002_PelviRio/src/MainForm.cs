@@ -107,7 +107,7 @@ namespace PelviRio
         {
             InitializeComponent();
 
-            CGlobal.PROGRAMM_VERZEICHNIS = Application.StartupPath;
+            CGlobal.PROGRAMM_VERZEICHNIS = AppDomain.CurrentDomain.BaseDirectory;
             CGlobal.KONFIG_DATEI_ABSOLUT = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.KONFIG_DATEI);
             CGlobal.LOG_DATEI_ABSOLUT = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.LOG_DATEI);
             try
