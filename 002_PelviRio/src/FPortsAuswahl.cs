@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -105,22 +106,15 @@ namespace PelviRio
         #endregion
 
         #region Events
-        /// <summary>
-        /// Wie FEinstellungen.SetVars: "COM6" ergibt 6.
-        /// </summary>
-        private static int PortNr(string port)
-        {
-            return Convert.ToInt32(port.Remove(0, 3));
-        }
-
         private void BOK_Click(object sender, EventArgs e)
         {
             try
             {
-                System.Collections.Generic.List<int> ports = new System.Collections.Generic.List<int>();
+                List<int> ports = new List<int>();
                 foreach (string port in ClbPorts.CheckedItems)
                 {
-                    ports.Add(PortNr(port));
+                    // Wie FEinstellungen.SetVars: "COM6" ergibt 6.
+                    ports.Add(Convert.ToInt32(port.Remove(0, 3)));
                 }
                 CGlobal.OpnPorts = ports;
                 Close();
