@@ -440,6 +440,7 @@ using System.Text;
                 if (MessageBox.Show("Soll der ausgewählte Eintrag wirklich gelöscht werden?", "Eintrag löschen?", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     shops.RemoveAt(row_idx);
+                    ((CurrencyManager)BindingContext[shops]).Refresh();
                     dataGrid1.DataSource = null;
                     BindArrayListToGrid();
                     aenderung = true;
