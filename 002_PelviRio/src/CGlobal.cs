@@ -102,8 +102,8 @@ namespace PelviRio
             try
             {
                 // A header call only creates the file. If a file with this name already exists,
-                // the record is not written, and true is still returned. Files that share a
-                // second-precise timestamp therefore keep their first header or first CSV line.
+                // the record is not written, and true is still returned. The formatters take a free
+                // name (FreierName), so this happens only when GetNewULGName runs out of numbers.
                 if (header && File.Exists(ZFile))
                 {
                     return true; // Header bereits gespeichert
@@ -155,16 +155,17 @@ namespace PelviRio
                 }
                 
                 // akt_shop must be set before this call. "HS" shares the CSV formatter. An unknown
-                // type writes nothing and still returns true.
+                // type writes nothing and still returns true. A record that could not be saved
+                // returns false, so the caller keeps the input.
+                result = true;
                 switch (akt_shop.Typ)
                 {
-                    case "NORTATEC": FormatFileNORTATEC(recs); break;
-                    case "UGL": FormatFileUGL(recs); break;
-                    case "CSV": FormatFileCSV(recs); break;
-                    case "HS": FormatFileCSV(recs); break;
+                    case "NORTATEC": result = FormatFileNORTATEC(recs); break;
+                    case "UGL": result = FormatFileUGL(recs); break;
+                    case "CSV": result = FormatFileCSV(recs); break;
+                    case "HS": result = FormatFileCSV(recs); break;
                     default: break;
                 }                        
-                result = true;
             }
             catch (Exception ex)
             {
@@ -187,6 +188,7 @@ namespace PelviRio
             string menge;
             string artikel;
             string kunden;
+            string lief;
             string nortatec_file = "";
             
             string newrec = "";
@@ -203,18 +205,16 @@ namespace PelviRio
                 {
                   // K(1,12) & LA(1,6) & KuDatum(3101) & KuUhrzeit(3103)
                   kunden = f[1].TrimEnd(new char[] {' '});
-                  UGL_Lieferant = f[2].TrimEnd(new char[] {' '});
+                  lief = f[2].TrimEnd(new char[] {' '});
                   // kunden must have at least 8 characters, or Substring throws. CreateOutFile
                   // catches that and stops, and records already written stay in the file.
-                  newrec = "V " + kunden.Substring(2,6) + kunden + UGL_Lieferant;
+                  newrec = "V " + kunden.Substring(2,6) + kunden + lief;
                   // The header is padded to 103 characters. PadRight never truncates, so a longer
                   // customer or supplier field makes the line longer instead.
                   newrec = newrec.PadRight(103,' ');
-                  // The supplier number from the record also overwrites the global UGL_Lieferant,
-                  // which later UGL and DICON headers read.
-                  nortatec_file = UGL_Lieferant + "__" + DateTime.Now.ToString("yyMMddHHmmss") + ".nortatec";
+                  nortatec_file = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".nortatec");
                   first = true;
-                  SaveRec(nortatec_file, true, newrec); // Header Datensatz muss als erstes geschrieben werden                 
+                  if (!SaveRec(nortatec_file, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden                 
                 }
                 else // Position
                 {
@@ -226,9 +226,9 @@ namespace PelviRio
                         if (newrec.Length == 0)
                         {
                            newrec = "V " + DateTime.Now.ToString("yyMMddyyyyMMddHHmm") + UGL_Kunde;
-                           nortatec_file = UGL_Kunde + "__" + DateTime.Now.ToString("yyMMddHHmmss") + ".nortatec"; 
+                           nortatec_file = FreierName(UGL_Kunde + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".nortatec"); 
                            first = true;
-                           SaveRec(nortatec_file, true, newrec); // Header Datensatz muss als erstes geschrieben werden
+                           if (!SaveRec(nortatec_file, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         }
                         first = false;
                     }
@@ -248,7 +248,7 @@ namespace PelviRio
                     // quantity to the right.
                     newrec = "A " + kunden.PadRight(4,' ') + artikel.PadRight(17,' ') + menge;
                     newrec = newrec.PadRight(41,' ');
-                    SaveRec(nortatec_file, false, newrec);
+                    if (!SaveRec(nortatec_file, false, newrec)) return false;
                 }
             } // Ende recs
             return true;
@@ -312,15 +312,15 @@ namespace PelviRio
             string typ;
 
             
-            // UGL_STD_NAME picks the numbered daily name. Otherwise the name is a timestamp, which
-            // repeats within the same second.
+            // UGL_STD_NAME picks the numbered daily name. Otherwise the name is a timestamp, with a
+            // running number when it repeats within the same second.
             if (UGL_STD_NAME)
             {
                ugl_file = GetNewULGName();
             }
             else
             {
-                ugl_file = DateTime.Now.ToString("yyMMddHHmmss") + ".ugl";
+                ugl_file = FreierName(DateTime.Now.ToString("yyMMddHHmmss"), ".ugl");
             }
 
             foreach (String rec in recs)
@@ -384,7 +384,7 @@ namespace PelviRio
                         // first is true only for the first write into the file, so only that
                         // header can create it. Headers later in the input are appended into the
                         // same file.
-                        SaveRec(ugl_file, first, newrec); // Header Datensatz muss als erstes geschrieben werden
+                        if (!SaveRec(ugl_file, first, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         first = false;
                         hasrec = false;
                     }
@@ -400,7 +400,7 @@ namespace PelviRio
                     newrec = "POA".PadRight(23,' ');
                     newrec = newrec + artikel + menge;
                     newrec = newrec.PadRight(UGL_LEN_POA,' ');
-                    SaveRec(ugl_file, false, newrec);
+                    if (!SaveRec(ugl_file, false, newrec)) return false;
                 }
             } // Ende recs
             // END is written only when at least one position was written, because otherwise no
@@ -408,7 +408,7 @@ namespace PelviRio
             if (!first)
             {
                 newrec = "END".PadRight(UGL_LEN_END, ' ');
-                SaveRec(ugl_file, false, newrec);
+                return SaveRec(ugl_file, false, newrec);
             }
             return true;
         }
@@ -427,7 +427,7 @@ namespace PelviRio
             string newrec = "";
             int anz_start = -1;
             // All lines go into one file named by the current second, in DATEN_VERZEICHNIS.
-            cvsfile = "HS_" + DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
+            cvsfile = FreierName("HS_" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
             first = true;
             foreach (String recl in recs)
             {
@@ -453,6 +453,12 @@ namespace PelviRio
                             anz = anz.Substring(0, anz_start);
                         }
                     }
+                    else
+                    {
+                        // A line without ';' has no quantity and is skipped like a failing line.
+                        AddLog("Fehler FormatFileCSV: keine Menge in <" + rec + ">");
+                        continue;
+                    }
                     // Erweiterung für Benutzerdefinierte Verpackungseinheit
                     if (dat.Length >= 3)
                     {
@@ -469,12 +475,12 @@ namespace PelviRio
                     // line still creates the file.
                     if (first)
                     {
-                        SaveRec(cvsfile, true, newrec); // Header Datensatz muss als erstes geschrieben werden
+                        if (!SaveRec(cvsfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         first = false;
                     }
                     else
                     {
-                        SaveRec(cvsfile, false, newrec);
+                        if (!SaveRec(cvsfile, false, newrec)) return false;
                     }
                  }
                  catch(Exception ex)
@@ -508,7 +514,7 @@ namespace PelviRio
            
             // Positions that come before any header go to a file whose name starts with "__",
             // because lief is still empty here.
-            cvsfile = lief + "__" + DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
+            cvsfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
 
             foreach (String rec in recs)
             {
@@ -524,13 +530,12 @@ namespace PelviRio
                     // catch the exception.
                     newrec = "V " + kunden.Substring(2, 6) + kunden + lief;
                     newrec = newrec.PadRight(103, ' ');
-                    // A change of supplier within the same second gives a new name only if the
-                    // supplier differs. If the file name already exists, SaveRec drops the first
-                    // line.
+                    // A change of supplier gives a new file. A name that is taken already gets a
+                    // running number.
                     if (lief_old != lief)
                     {
                         lief_old = lief;
-                        cvsfile = lief + "__" + DateTime.Now.ToString("yyMMddHHmmss") + ".csv";
+                        cvsfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
                         first = true;
                     }
                     
@@ -548,17 +553,29 @@ namespace PelviRio
                     newrec = artikel.Trim() + ";" + menge.Trim() + ";" + city.Trim();
                     if (first)
                     {
-                        SaveRec(cvsfile, true, newrec); // Header Datensatz muss als erstes geschrieben werden
+                        if (!SaveRec(cvsfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         first = false;
                     }
                     else
                     {
-                        SaveRec(cvsfile, false, newrec);
+                        if (!SaveRec(cvsfile, false, newrec)) return false;
                     }
                 }
             } // Ende recs
 
             return true;
+        }
+
+        /// <summary>
+        /// Hängt eine laufende Nummer an, solange der Dateiname im Datenverzeichnis schon vergeben
+        /// ist, z. B. bei zwei Aufträgen in derselben Sekunde: "HS_x.csv", dann "HS_x_1.csv".
+        /// </summary>
+        private static string FreierName(string name, string ext)
+        {
+            string filename = name + ext;
+            for (int i = 1; File.Exists(DATEN_VERZEICHNIS + filename); i++)
+                filename = name + "_" + i + ext;
+            return filename;
         }
 
         /// <summary>
@@ -648,7 +665,7 @@ namespace PelviRio
             if (file.Length <= max_bytes) return;
             try
             {
-                using (StreamReader sr = new StreamReader(ZFile, Encoding.GetEncoding("Windows-1252")))
+                using (StreamReader sr = new StreamReader(ZFile, Encoding.UTF8)) // AddLog writes UTF-8
                 {
                     try
                     {
@@ -751,7 +768,7 @@ namespace PelviRio
                 using (StreamReader sr = new StreamReader(Filename))
                 {
                     buffer = sr.ReadToEnd();
-                    recs = buffer.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                    recs = buffer.TrimEnd('\r', '\n').Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 }
 
                 // The file is truncated when it is opened here, so the whole content must already
@@ -802,7 +819,7 @@ namespace PelviRio
                 using (StreamReader sr = new StreamReader(Filename))
                 {
                     buffer = sr.ReadToEnd();
-                    recs = buffer.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                    recs = buffer.TrimEnd('\r', '\n').Split(new string[] { "\r\n" }, StringSplitOptions.None);
                 }
 
                 using (StreamWriter sw = new StreamWriter(Filename))
@@ -1089,6 +1106,8 @@ namespace PelviRio
             line = "[EINSTELLUNGEN]";
             writer.WriteLine(line);
             line = "COMPORT=" + comport.ToString();
+            writer.WriteLine(line);
+            line = "PRG_PASS=" + PRGPass;
             writer.WriteLine(line);
             line = "INFO=" + INFOString;
             writer.WriteLine(line);

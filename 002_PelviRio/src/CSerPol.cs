@@ -31,11 +31,11 @@ namespace PelviRio
             {
                 // MSSerial_PortName lives in the root\WMI namespace, not the default root\cimv2,
                 // so the namespace must be given here.
-                ManagementObjectSearcher searcher =
+                using (ManagementObjectSearcher searcher =
                 new ManagementObjectSearcher("root\\WMI",
-                "SELECT * FROM MSSerial_PortName");
-
-                foreach (ManagementObject queryObj in searcher.Get())
+                "SELECT * FROM MSSerial_PortName"))
+                using (ManagementObjectCollection queryObjs = searcher.Get())
+                foreach (ManagementObject queryObj in queryObjs)
                 {
                     Console.WriteLine("-----------------------------------");
                     Console.WriteLine("MSSerial_PortName instance");
@@ -53,6 +53,7 @@ namespace PelviRio
                     {
                         Console.WriteLine(queryObj["PortName"] + " is a USB to SERIAL adapter/converter");
                     }
+                    queryObj.Dispose();
                 }
             }
             catch (ManagementException e)
@@ -87,11 +88,10 @@ namespace PelviRio
 
             string cimQuery = "SELECT * FROM WIN32_SerialPort";
             // With no namespace given, the query runs against the default root\cimv2 namespace.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(cimQuery);
             // A failure here is outside every try block, so it reaches the caller instead of
             // showing a message box.
-            ManagementObjectCollection queueCollection = searcher.Get();
-
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(cimQuery))
+            using (ManagementObjectCollection queueCollection = searcher.Get())
             foreach (ManagementObject queueMgmtObj in queueCollection)
             {
                 try
@@ -136,7 +136,7 @@ namespace PelviRio
 
                     try
                     {
-                        ProviderType = "ProviderType" + queueMgmtObj.Properties["ProviderType"].Value.ToString();
+                        ProviderType = "ProviderType:" + queueMgmtObj.Properties["ProviderType"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -163,7 +163,7 @@ namespace PelviRio
 
                     try
                     {
-                        SystemName = "SystemName" + queueMgmtObj.Properties["SystemName"].Value.ToString();
+                        SystemName = "SystemName:" + queueMgmtObj.Properties["SystemName"].Value.ToString();
                     }
                     catch (Exception)
                     {

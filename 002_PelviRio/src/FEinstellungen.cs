@@ -247,7 +247,10 @@ using System.Text;
             if (CbOPH.Checked && CbPort.SelectedIndex < 0)
             {
                 if(CbPort.Items.Count > 0)
+                {
                     MessageBox.Show("Bitte wählen Sie erst einen COM Port aus.");
+                    return;
+                }
                 else
                 {
                     MessageBox.Show("Kein COM Port verfügbar. Einstellungen können nicht gespeichert werden.");
@@ -325,6 +328,11 @@ using System.Text;
 
         private void BOK_Click(object sender, EventArgs e)
         {
+            if (CbPort.SelectedIndex < 0)
+            {
+                MessageBox.Show("Bitte wählen Sie erst einen COM Port aus.");
+                return;
+            }
             try
             {
                 String port;

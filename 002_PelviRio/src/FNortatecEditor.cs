@@ -103,7 +103,7 @@ namespace PelviRio
             Text = Path.GetFileName(datei);
             try
             {
-                TbDaten.Text = File.ReadAllText(datei, Encoding.ASCII);
+                TbDaten.Text = File.ReadAllText(datei, Encoding.GetEncoding(1252));
             }
             catch (Exception ex)
             {
@@ -119,7 +119,7 @@ namespace PelviRio
         {
             try
             {
-                File.WriteAllText(_datei, TbDaten.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"), Encoding.ASCII);
+                File.WriteAllText(_datei, TbDaten.Text.Replace("\r\n", "\n").Replace("\n", "\r\n"), Encoding.GetEncoding(1252));
                 Close();
             }
             catch (Exception ex)

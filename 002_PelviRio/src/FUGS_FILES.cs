@@ -234,8 +234,8 @@ namespace PelviRio
             }
             catch (Exception ex)
             {
-                // Errors here only reach the console, and the list stays cleared.
-                Console.WriteLine(ex);
+                // The list stays cleared, and the user is told why.
+                MessageBox.Show("Dateien konnten nicht gelesen werden: " + ex.Message);
             }
         }
 
@@ -289,6 +289,7 @@ namespace PelviRio
                                     try
                                     {
                                         File.Delete(nortatec_auswahl);
+                                        GetFiles();
                                     }
                                     catch (Exception fex)
                                     {
@@ -342,6 +343,7 @@ namespace PelviRio
                     nortatec_auswahl = listBox1.SelectedItem.ToString();
                     FNortatecEditor fNortatecEditor = new FNortatecEditor(nortatec_auswahl);
                     fNortatecEditor.ShowDialog();
+                    fNortatecEditor.Dispose();
                 }
             }
         }
@@ -362,7 +364,15 @@ namespace PelviRio
                         // No is the default button, so pressing Enter keeps the file.
                         if (MessageBox.Show("Ausgewählte Datei wirklich löschen?", nortatec_auswahl, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                         {
-                            File.Delete(nortatec_auswahl);
+                            try
+                            {
+                                File.Delete(nortatec_auswahl);
+                            }
+                            catch (Exception fex)
+                            {
+                                CGlobal.AddLog(fex.Message);
+                                MessageBox.Show("Datei konnte nicht gelöscht werden: " + fex.Message);
+                            }
                             GetFiles();
                         }
                     }
@@ -386,12 +396,12 @@ namespace PelviRio
             try
             {
                 // Contents are joined in list order with nothing between them, and are read and
-                // written as ASCII.
+                // written as code page 1252, like CHtmlCreater reads them, so every byte stays.
                 foreach (int ux in this.listBox1.SelectedIndices)
                 {
                     nortatec_auswahl = listBox1.Items[ux].ToString();
                     myNortatec.Add(nortatec_auswahl);
-                    using (StreamReader sr = new StreamReader(nortatec_auswahl, Encoding.ASCII))
+                    using (StreamReader sr = new StreamReader(nortatec_auswahl, Encoding.GetEncoding(1252)))
                     {
                         newText += (sr.ReadToEnd());
                     }
@@ -403,7 +413,7 @@ namespace PelviRio
                     // The name is taken relative to the data folder, and an existing file with
                     // that name is overwritten.
                     nortatec_auswahl = Path.Combine(CGlobal.DATEN_VERZEICHNIS, neuerName.neuer_name);
-                    using (StreamWriter sw = new StreamWriter(nortatec_auswahl, false, Encoding.ASCII))
+                    using (StreamWriter sw = new StreamWriter(nortatec_auswahl, false, Encoding.GetEncoding(1252)))
                     {
                         sw.Write(newText);
                     }
@@ -411,15 +421,16 @@ namespace PelviRio
                     // Löschen der ausgewählten Dateien
                     foreach (string delFile in myNortatec)
                     {
-                        // Sources are compared with the full target path, so keeping a source's
-                        // name (the dialog suggests the last one) keeps that file, which now holds
-                        // the merged text.
-                        if (delFile.CompareTo(nortatec_auswahl) != 0)
+                        // Sources are compared with the full target path, ignoring case as Windows
+                        // does, so keeping a source's name (the dialog suggests the last one) keeps
+                        // that file, which now holds the merged text.
+                        if (string.Compare(delFile, nortatec_auswahl, StringComparison.OrdinalIgnoreCase) != 0)
                             File.Delete(delFile);
                     }
 
                     GetFiles();
                 }
+                neuerName.Dispose();
             }
             catch (Exception exc)
             {

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -22,6 +23,11 @@ namespace PelviRio.Tests
                 "V 345678123456789012654321".PadRight(103),
                 "A Berl4711             00003000".PadRight(41),
                 "A Ulm 0815             00000012".PadRight(41) }, zeilen);
+
+            // Zwei Aufträge desselben Lieferanten in derselben Sekunde ergeben zwei Dateien.
+            File.WriteAllText(CGlobal.TEMP_VERZEICHNIS + CGlobal.MDE_DATEN_NAME, Auftrag + Auftrag);
+            Assert.True(CGlobal.CreateOutFile(CGlobal.TEMP_VERZEICHNIS + CGlobal.MDE_DATEN_NAME));
+            Assert.Equal(2, CGlobal.neue_dateien.Count);
         }
 
         [Fact]
@@ -80,10 +86,25 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void FormatFileCSV_MengeMitEinheit_UndDritteSpalteMitKomma()
+        public void FormatFileCSV_MengeMitEinheit_DritteSpalteMitKomma_ZeileOhneMenge_UndNameInDerselbenSekunde()
         {
+            // Ein Auftrag dieser oder der nächsten Sekunde liegt schon im Datenverzeichnis.
+            foreach (DateTime t in new[] { DateTime.Now, DateTime.Now.AddSeconds(1) })
+                File.WriteAllText(CGlobal.DATEN_VERZEICHNIS + "HS_" + t.ToString("yyMMddHHmmss") + ".csv", "1;1x1;1\r\n");
             string datei;
-            Assert.Equal(new[] { "4711;5x10;1", "0815;2x2y5;1" }, Wandle("CSV", "4711;5x10\r\n0815;2x3;2,5\r\n", out datei));
+            Assert.Equal(new[] { "4711;5x10;1", "0815;2x2y5;1" }, Wandle("CSV", "4711;5x10\r\n0816\r\n0815;2x3;2,5\r\n", out datei));
+            Assert.EndsWith("_1.csv", datei);
+        }
+
+        [Fact]
+        public void CreateOutFile_OhneDatenverzeichnis_MeldetFehler()
+        {
+            CGlobal.akt_shop = new CShopRec("Erika", "EB", "NORTATEC", "", "", "", "");
+            string eingang = CGlobal.TEMP_VERZEICHNIS + CGlobal.MDE_DATEN_NAME;
+            File.WriteAllText(eingang, Auftrag);
+            Directory.Delete(CGlobal.DATEN_VERZEICHNIS);
+
+            Assert.False(CGlobal.CreateOutFile(eingang));
         }
 
         [Fact]
@@ -107,6 +128,41 @@ namespace PelviRio.Tests
                 Rufe(editor, "BOK_Click", null, EventArgs.Empty);
             }
             Assert.Equal("V 1\r\nA 2\r\n", File.ReadAllText(datei));
+        }
+
+        [Fact]
+        public void P7_Zusammenfuehren_BehaeltUmlaute_UndLoeschtDieQuelleMitDemZielnamenNicht()
+        {
+            CGlobal.akt_shop = new CShopRec("Erika", "EB", "NORTATEC", "", "", "", "");
+            Encoding ansi = Encoding.GetEncoding(1252);
+            File.WriteAllText(CGlobal.DATEN_VERZEICHNIS + "a.nortatec", "V Köln\r\n", ansi);
+            File.WriteAllText(CGlobal.DATEN_VERZEICHNIS + "b.nortatec", "A Straße\r\n", ansi);
+
+            using (FUGS_FILES f = new FUGS_FILES())
+            using (Timer t = new Timer { Interval = 100 })
+            {
+                Rufe(f, "GetFiles");
+                ListBox liste = (ListBox)Feld(f, "listBox1");
+                liste.SetSelected(0, true);
+                liste.SetSelected(1, true);
+                // Der Namensdialog bekommt "A.nortatec": unter Windows dieselbe Datei wie a.nortatec.
+                t.Tick += (s, e) =>
+                {
+                    FNeuerNORTATECName dialog = Application.OpenForms.OfType<FNeuerNORTATECName>().FirstOrDefault();
+                    if (dialog == null) return;
+                    t.Stop();
+                    ((TextBox)Feld(dialog, "TbNeuerName")).Text = "A.nortatec";
+                    Rufe(dialog, "BOK_Click", null, EventArgs.Empty);
+                };
+                t.Start();
+                Rufe(f, "BCat_Click", null, EventArgs.Empty);
+            }
+
+            string text = File.ReadAllText(CGlobal.DATEN_VERZEICHNIS + "A.nortatec", ansi);
+            Assert.Contains("V Köln\r\n", text);
+            Assert.Contains("A Straße\r\n", text);
+            Assert.True(File.Exists(CGlobal.DATEN_VERZEICHNIS + "a.nortatec"));
+            Assert.False(File.Exists(CGlobal.DATEN_VERZEICHNIS + "b.nortatec"));
         }
 
         [Fact]

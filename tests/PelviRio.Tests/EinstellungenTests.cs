@@ -13,7 +13,7 @@ namespace PelviRio.Tests
         public void P2_WriteSettings_GibtJedenGelesenenWertZurueck()
         {
             string[] werte = {
-                "[EINSTELLUNGEN]", "COMPORT=7", "INFO=Testfirma GmbH", "SHOP_INDEX=2", "UGL_LEN_KOP=170", "UGL_LEN_POA=190",
+                "[EINSTELLUNGEN]", "COMPORT=7", "PRG_PASS=geheim", "INFO=Testfirma GmbH", "SHOP_INDEX=2", "UGL_LEN_KOP=170", "UGL_LEN_POA=190",
                 "UGL_LEN_END=171", "UGL_STD_NAME=0", "DATEN_VERZEICHNIS=d/", "TEMP_VERZEICHNIS=t/", "HTML_VERZEICHNIS=h",
                 "HTML_TEMPLATE=v.html", "HTML_EXECUTE_DELAY=0", "OPH_ON=0", "TIMER_INTERVAL=2500", "OPN_PORTS=3;5",
                 "AUTO_SEND=1", "AUTO_DEL=1", "SHOP_SELECT=1", "LOG=1", "DEBUG=1", "UGL=1", "NORTATEC=1", "DICON=1",
