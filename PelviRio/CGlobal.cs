@@ -103,7 +103,7 @@ namespace PelviRio
             {
                 // A header call only creates the file. If a file with this name already exists,
                 // the record is not written, and true is still returned. The formatters take a free
-                // name (FreierName), so this happens only when GetNewULGName runs out of numbers.
+                // name (FreierName), so this happens only when GetNewUGLName runs out of numbers.
                 if (header && File.Exists(ZFile))
                 {
                     return true; // Header bereits gespeichert
@@ -258,7 +258,7 @@ namespace PelviRio
         /// Liest den Namen der letzten erzeugten UGL Datei
         /// </summary>
         /// <returns></returns>
-        public static string GetNewULGName()
+        public static string GetNewUGLName()
         {
             string filename = "";
 
@@ -316,7 +316,7 @@ namespace PelviRio
             // running number when it repeats within the same second.
             if (UGL_STD_NAME)
             {
-               ugl_file = GetNewULGName();
+               ugl_file = GetNewUGLName();
             }
             else
             {
@@ -421,13 +421,13 @@ namespace PelviRio
         {
             Boolean first = true;
             string code = "", anz = "", ve = "";
-            string cvsfile ="";
+            string csvfile ="";
             string rec = "";
             string[] dat;
             string newrec = "";
             int anz_start = -1;
             // All lines go into one file named by the current second, in DATEN_VERZEICHNIS.
-            cvsfile = FreierName("HS_" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
+            csvfile = FreierName("HS_" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
             first = true;
             foreach (String recl in recs)
             {
@@ -475,12 +475,12 @@ namespace PelviRio
                     // line still creates the file.
                     if (first)
                     {
-                        if (!SaveRec(cvsfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
+                        if (!SaveRec(csvfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         first = false;
                     }
                     else
                     {
-                        if (!SaveRec(cvsfile, false, newrec)) return false;
+                        if (!SaveRec(csvfile, false, newrec)) return false;
                     }
                  }
                  catch(Exception ex)
@@ -504,7 +504,7 @@ namespace PelviRio
             string menge;
             string artikel;
             string kunden, lief_old = "";
-            string cvsfile = "";
+            string csvfile = "";
             string newrec = "";
             string city;
 
@@ -514,7 +514,7 @@ namespace PelviRio
            
             // Positions that come before any header go to a file whose name starts with "__",
             // because lief is still empty here.
-            cvsfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
+            csvfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
 
             foreach (String rec in recs)
             {
@@ -535,7 +535,7 @@ namespace PelviRio
                     if (lief_old != lief)
                     {
                         lief_old = lief;
-                        cvsfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
+                        csvfile = FreierName(lief + "__" + DateTime.Now.ToString("yyMMddHHmmss"), ".csv");
                         first = true;
                     }
                     
@@ -553,12 +553,12 @@ namespace PelviRio
                     newrec = artikel.Trim() + ";" + menge.Trim() + ";" + city.Trim();
                     if (first)
                     {
-                        if (!SaveRec(cvsfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
+                        if (!SaveRec(csvfile, true, newrec)) return false; // Header Datensatz muss als erstes geschrieben werden
                         first = false;
                     }
                     else
                     {
-                        if (!SaveRec(cvsfile, false, newrec)) return false;
+                        if (!SaveRec(csvfile, false, newrec)) return false;
                     }
                 }
             } // Ende recs
@@ -609,7 +609,7 @@ namespace PelviRio
         /// <returns></returns>
         public static bool AddLog(string _msg)
         {
-            String datum, see, ZFile;
+            String datum, thread_id, ZFile;
             StreamWriter writer;
 
             // The lock serialises writing and trimming, so two threads cannot write while the file
@@ -623,14 +623,14 @@ namespace PelviRio
                     datum = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.ffff");
                     // The managed thread id is written in hexadecimal with 5 digits. Example: id
                     // 26 becomes "0001A".
-                    see = Thread.CurrentThread.ManagedThreadId.ToString("X"); // Hex-String
-                    see = see.PadLeft(5, '0');
+                    thread_id = Thread.CurrentThread.ManagedThreadId.ToString("X"); // Hex-String
+                    thread_id = thread_id.PadLeft(5, '0');
                     ZFile = LOG_DATEI_ABSOLUT; // INIT: LOG in Programm Directory speichern
                     try
                     {
                         using (writer = new StreamWriter(ZFile, true))
                         {
-                            writer.WriteLine(datum + " | " + see + " | " + _msg);
+                            writer.WriteLine(datum + " | " + thread_id + " | " + _msg);
                         }
                         // Trimming is checked after every single write, so the file stays close to
                         // log_max.
@@ -882,7 +882,7 @@ namespace PelviRio
         {
             // UGL Version 22.11.2012
             // Versionskennzeichen wird im UGL_Kopffeld genommen
-            string see, val;
+            string key, val;
             // An error while opening or reading the file is not caught and reaches the caller.
             // Only errors inside a single line are swallowed.
             using (StreamReader reader = new StreamReader(Filename))
@@ -897,12 +897,12 @@ namespace PelviRio
                 {
                     try
                     {
-                        see = line.Split('=')[0];
+                        key = line.Split('=')[0];
                         // Only the text between the first and second '=' is used, so a value that
                         // contains '=' is cut. Key names are case-sensitive. Unknown keys are
                         // ignored.
                         val = line.Split('=')[1];
-                        switch (see)
+                        switch (key)
                         {
                             case "COMPORT":
                                 try

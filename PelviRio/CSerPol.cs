@@ -71,7 +71,7 @@ namespace PelviRio
         /// Returns one pipe-separated line per Win32_SerialPort instance; an empty collection means
         /// no instances were found.
         /// </summary>
-        public static StringCollection GetPrintJobsCollection(string printerName)
+        public static StringCollection GetSerialPortsCollection()
         {
             string Caption = "";
             string CreationClassName = "";
@@ -82,7 +82,7 @@ namespace PelviRio
             string Name = "";
             string SystemName = "";
             string SystemCreationClassName = "";
-            string queueDesc = "";
+            string portDesc = "";
 
             StringCollection retStr = new StringCollection();
 
@@ -91,8 +91,8 @@ namespace PelviRio
             // A failure here is outside every try block, so it reaches the caller instead of
             // showing a message box.
             using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(cimQuery))
-            using (ManagementObjectCollection queueCollection = searcher.Get())
-            foreach (ManagementObject queueMgmtObj in queueCollection)
+            using (ManagementObjectCollection portCollection = searcher.Get())
+            foreach (ManagementObject portMgmtObj in portCollection)
             {
                 try
                 {
@@ -100,7 +100,7 @@ namespace PelviRio
                     // field and keeps the row.
                     try
                     {
-                        Caption = "Caption:" + queueMgmtObj.Properties["Caption"].Value.ToString();
+                        Caption = "Caption:" + portMgmtObj.Properties["Caption"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -109,7 +109,7 @@ namespace PelviRio
 
                     try
                     {
-                        CreationClassName = "CreationClassName:" + queueMgmtObj.Properties["CreationClassName"].Value.ToString();
+                        CreationClassName = "CreationClassName:" + portMgmtObj.Properties["CreationClassName"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -118,7 +118,7 @@ namespace PelviRio
 
                     try
                     {
-                        Description = "Description:" + queueMgmtObj.Properties["Description"].Value.ToString();
+                        Description = "Description:" + portMgmtObj.Properties["Description"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -127,7 +127,7 @@ namespace PelviRio
 
                     try
                     {
-                        DeviceID = "DeviceID:" + queueMgmtObj.Properties["DeviceID"].Value.ToString();
+                        DeviceID = "DeviceID:" + portMgmtObj.Properties["DeviceID"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -136,7 +136,7 @@ namespace PelviRio
 
                     try
                     {
-                        ProviderType = "ProviderType:" + queueMgmtObj.Properties["ProviderType"].Value.ToString();
+                        ProviderType = "ProviderType:" + portMgmtObj.Properties["ProviderType"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -145,7 +145,7 @@ namespace PelviRio
 
                     try
                     {
-                        Status = "Status:" + queueMgmtObj.Properties["Status"].Value.ToString();
+                        Status = "Status:" + portMgmtObj.Properties["Status"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -154,7 +154,7 @@ namespace PelviRio
 
                     try
                     {
-                        Name = "Name:" + queueMgmtObj.Properties["Name"].Value.ToString();
+                        Name = "Name:" + portMgmtObj.Properties["Name"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -163,7 +163,7 @@ namespace PelviRio
 
                     try
                     {
-                        SystemName = "SystemName:" + queueMgmtObj.Properties["SystemName"].Value.ToString();
+                        SystemName = "SystemName:" + portMgmtObj.Properties["SystemName"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -172,7 +172,7 @@ namespace PelviRio
 
                     try
                     {
-                        SystemCreationClassName = "SystemCreationClassName:" + queueMgmtObj.Properties["SystemCreationClassName"].Value.ToString();
+                        SystemCreationClassName = "SystemCreationClassName:" + portMgmtObj.Properties["SystemCreationClassName"].Value.ToString();
                     }
                     catch (Exception)
                     {
@@ -184,9 +184,9 @@ namespace PelviRio
                     // previous port. Empty fields still keep their separators, so every line has
                     // nine fields; for example, two blank fields next to each other appear as
                     // "||".
-                    queueDesc = Caption + "|" + CreationClassName + "|" + Description + "|" + DeviceID + "|" + ProviderType + "|" + Status + "|" + Name + "|" + SystemName + "|" + SystemCreationClassName;
+                    portDesc = Caption + "|" + CreationClassName + "|" + Description + "|" + DeviceID + "|" + ProviderType + "|" + Status + "|" + Name + "|" + SystemName + "|" + SystemCreationClassName;
 
-                    retStr.Add(queueDesc);
+                    retStr.Add(portDesc);
                 }
                 catch (Exception e)
                 {
@@ -197,7 +197,7 @@ namespace PelviRio
             }//end foreach
 
             return retStr;
-        }// end GetPrintJobsCollection fx
+        }// end GetSerialPortsCollection
     }
 
 

@@ -20,20 +20,20 @@ using System.Text;
 
         private bool LoadShops()
         {
-            String serviceFilename;
+            String shopFilename;
             bool error = false;
 
-            serviceFilename = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.SHOP_DATEI);
+            shopFilename = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.SHOP_DATEI);
 
             shops = new ArrayList();
 
-            if (File.Exists(serviceFilename))
+            if (File.Exists(shopFilename))
             {
                 try
                 {
                     // Code page 1252 must match the encoding SaveShops writes with, or non-ASCII
                     // characters such as umlauts change on reload.
-                    using (StreamReader sr = new StreamReader(serviceFilename, 
+                    using (StreamReader sr = new StreamReader(shopFilename, 
                         System.Text.Encoding.GetEncoding(1252)))
                     {
                         String line;
@@ -100,15 +100,15 @@ using System.Text;
 
         private bool SaveShops()
         {
-            String serviceFilename;
+            String shopFilename;
             String line;
 
-            serviceFilename = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.SHOP_DATEI);
+            shopFilename = Path.Combine(CGlobal.PROGRAMM_VERZEICHNIS, CGlobal.SHOP_DATEI);
 
             try
             {
                 // false overwrites the whole file with the current list.
-                using (StreamWriter outfile = new StreamWriter(serviceFilename, false, System.Text.Encoding.GetEncoding(1252)))
+                using (StreamWriter outfile = new StreamWriter(shopFilename, false, System.Text.Encoding.GetEncoding(1252)))
                 {
                     foreach(CShopRec shop in shops)
                     {

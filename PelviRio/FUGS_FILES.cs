@@ -397,9 +397,9 @@ namespace PelviRio
             {
                 // Contents are joined in list order with nothing between them, and are read and
                 // written as code page 1252, like CHtmlCreater reads them, so every byte stays.
-                foreach (int ux in this.listBox1.SelectedIndices)
+                foreach (int idx in this.listBox1.SelectedIndices)
                 {
-                    nortatec_auswahl = listBox1.Items[ux].ToString();
+                    nortatec_auswahl = listBox1.Items[idx].ToString();
                     myNortatec.Add(nortatec_auswahl);
                     using (StreamReader sr = new StreamReader(nortatec_auswahl, Encoding.GetEncoding(1252)))
                     {

@@ -21,12 +21,12 @@ namespace PelviRio
                 {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
-                    MainForm gf = new MainForm();
+                    MainForm mainForm = new MainForm();
                     // A form that set its DialogResult to Cancel while being constructed is never
                     // shown.
-                    if (gf.DialogResult != DialogResult.Cancel)
+                    if (mainForm.DialogResult != DialogResult.Cancel)
                     {
-                        Application.Run(gf);
+                        Application.Run(mainForm);
                     }
 
                 }
