@@ -14,7 +14,6 @@ namespace PelviRio
         /// </summary>
         public static bool FormatFileUGL(String[] ScannerDaten)
         {
-            String strDateTime = System.DateTime.Now.ToString("yyMMddHHmmss") + ".ugl";
             foreach (String LineData in ScannerDaten)
             {
                 // Empty lines are skipped, so Split never sees an empty string.
@@ -27,10 +26,6 @@ namespace PelviRio
                         if (strArray.Length != 7)
                         {
                             MessageBox.Show("Fehler vorlaufsatz hat keine 7 felder");
-                        }
-                        else
-                        {
-                            _ = CGlobal.DICON;
                         }
                     }   
                 }

@@ -138,15 +138,14 @@ namespace PelviRio
 
             try
             {
-                string[] nortatec_cnt = _nortatec_daten.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] nortatec_zeilen = _nortatec_daten.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
                 string inp = "";
-                foreach (string ug in nortatec_cnt)
+                foreach (string zeile in nortatec_zeilen)
                 {
-                    string tmp = "<input type=\"hidden\" name=\"data[][data]\" value=\"" + WebUtility.HtmlEncode(ug) + "\">\r\n";
-                    inp += tmp;
+                    inp += "<input type=\"hidden\" name=\"data[][data]\" value=\"" + WebUtility.HtmlEncode(zeile) + "\">\r\n";
                 }
-                _html_daten = _html_daten.Replace(FLAG_DATEN_ANZAHL, nortatec_cnt.Length.ToString());
+                _html_daten = _html_daten.Replace(FLAG_DATEN_ANZAHL, nortatec_zeilen.Length.ToString());
                 _html_daten = _html_daten.Replace(FLAG_INPUT_DATEN, inp);
 
                 _html_daten = _html_daten.Replace(FLAG_URL, _shop.Url);

@@ -17,7 +17,7 @@ namespace PelviRio
         {
             bool res = false;
             int bRet;
-            int UserPort = 0;
+            int anzahl = 0;
 
             barList = new List<string>();
             //Open Port
@@ -48,22 +48,20 @@ namespace PelviRio
                 Trace.WriteLine(" Data available!");
 
                 Trace.WriteLine("csp2.ReadRawData(...)");
-                UserPort = csp2.ReadData(port);
+                anzahl = csp2.ReadData(port);
                 BarCodeDataPacket packet;
-                StringBuilder str = new StringBuilder(1000);
-                for (int i = 0; i < UserPort; i++)
+                for (int i = 0; i < anzahl; i++)
                 {
                     bRet = csp2.GetPacket(out packet, i, port);
-                    str.AppendLine(String.Format("{0}, {1}, {2}, {3}", i + 1, packet.strBarData, packet.dtTimestamp, packet.strId));
 
                     // Zeit;Barcode
                     barList.Add(packet.dtTimestamp.ToString("yyyy-MM-dd HH:mm:ss;") + packet.strBarData);
                 }
-                if (UserPort > 0)
+                if (anzahl > 0)
                 {
                     if (CreateOPNFile(barList))
                     {
-                        UserPort = csp2.ClearData(port);
+                        anzahl = csp2.ClearData(port);
                         res = true;
                     }
                     else
@@ -89,7 +87,7 @@ namespace PelviRio
                 Trace.WriteLine("Port Error" + ex.Message);
                 return false;
             }
-            CGlobal.AddLog(port + " " + devId + " " + UserPort);
+            CGlobal.AddLog(port + " " + devId + " " + anzahl);
 
 
             return res;
