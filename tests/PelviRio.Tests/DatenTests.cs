@@ -108,7 +108,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P7_ListeZeigtDieDateienDesShoptyps_UndDerEditorSpeichertMitCrLf()
+        public void FUGS_FILES_ListeZeigtDieDateienDesShoptyps_UndDerEditorSpeichertMitCrLf()
         {
             string datei;
             Wandle("NORTATEC", Auftrag, out datei);
@@ -131,7 +131,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P7_Zusammenfuehren_BehaeltUmlaute_UndLoeschtDieQuelleMitDemZielnamenNicht()
+        public void FUGS_FILES_Zusammenfuehren_BehaeltUmlaute_UndLoeschtDieQuelleMitDemZielnamenNicht()
         {
             CGlobal.akt_shop = new CShopRec("Erika", "EB", "NORTATEC", "", "", "", "");
             Encoding ansi = Encoding.GetEncoding(1252);
@@ -166,7 +166,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P8_CHtmlCreater_FuelltDieVorlageMitJederZeileDerDatei()
+        public void CHtmlCreater_FuelltDieVorlageMitJederZeileDerDatei()
         {
             CGlobal.HTML_VERZEICHNIS = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "html");
             string datei;

@@ -10,7 +10,7 @@ namespace PelviRio.Tests
     public class EinstellungenTests : Testordner
     {
         [Fact]
-        public void P2_WriteSettings_GibtJedenGelesenenWertZurueck()
+        public void WriteSettings_GibtJedenGelesenenWertZurueck()
         {
             string[] werte = {
                 "[EINSTELLUNGEN]", "COMPORT=7", "PRG_PASS=geheim", "INFO=Testfirma GmbH", "SHOP_INDEX=2", "UGL_LEN_KOP=170", "UGL_LEN_POA=190",
@@ -63,7 +63,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P3_NeueShopsWerdenGespeichert_UndDerGewaehlteWirdAktShop()
+        public void FEinstellungen_NeueShopsWerdenGespeichert_UndDerGewaehlteWirdAktShop()
         {
             string datei = Path.Combine(Ordner, CGlobal.SHOP_DATEI);
             File.WriteAllText(datei, "Shop A;A;NORTATEC;u;p;http://a.example;a.html\r\n");
@@ -88,7 +88,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P4_PortsAuswahl_UebernimmtDieAngehaktenPorts()
+        public void FPortsAuswahl_UebernimmtDieAngehaktenPorts()
         {
             CGlobal.OpnPorts = new List<int> { 3, 5 };
 
@@ -104,7 +104,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P9_NetOUndNosIni_BehaltenIhreZeilenAuchBeimZweitenSchreiben()
+        public void NetOUndNosIni_BehaltenIhreZeilenAuchBeimZweitenSchreiben()
         {
             string neto = Path.Combine(Ordner, "NetO.ini"), nos = Path.Combine(Ordner, CGlobal.NOS_KONFIG_DATEI);
             File.WriteAllText(neto, "[NetO]\r\nCOMPORT=1\r\nDATENVERZEICHNIS=alt\r\nTEMPVERZEICHNIS=alt\r\n");

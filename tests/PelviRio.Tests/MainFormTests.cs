@@ -20,7 +20,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P1_LiestDieIni_WaehltDenShopNachShopIndex_UndLoeschtAlteSeiten()
+        public void LiestDieIni_WaehltDenShopNachShopIndex_UndLoeschtAlteSeiten()
         {
             File.WriteAllText(CGlobal.TEMP_VERZEICHNIS + "alt.html", "");
             using (Starte("INFO=Testfirma\nSHOP_INDEX=1"))
@@ -32,7 +32,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P6_TimerWandeltDatenDat_UndEntferntDieEingabe()
+        public void TimerWandeltDatenDat_UndEntferntDieEingabe()
         {
             string eingang = CGlobal.TEMP_VERZEICHNIS + CGlobal.MDE_DATEN_NAME;
             File.WriteAllText(eingang, "V|123456789012|654321|x|M|B\r\nA|4711|3|Ulm\r\n");

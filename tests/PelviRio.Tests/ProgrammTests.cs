@@ -25,7 +25,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void C1_KopiertDieQuelldatei_UndMitWenigerAlsZweiParameternNichts()
+        public void CopySystemDll_KopiertDieQuelldatei_UndMitWenigerAlsZweiParameternNichts()
         {
             string quelle = Path.Combine(Ordner, "a.dll"), ziel = Path.Combine(Ordner, "b.dll");
             File.WriteAllText(quelle, "inhalt");
@@ -41,7 +41,7 @@ namespace PelviRio.Tests
         }
 
         [Fact]
-        public void P5_getData_SchreibtDieBarcodesNachOpnDat_UndLeertDenScanner()
+        public void COpticonDll_getData_SchreibtDieBarcodesNachOpnDat_UndLeertDenScanner()
         {
             string scanner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "csp2_port7.txt");
             File.WriteAllText(scanner, "4006381333931\n9783161484100\n");
